@@ -1,0 +1,263 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.IO;
+using System.Resources;
+using RendaTia;
+
+namespace USBUpdateTool
+{
+    public enum APPUSBClass
+    {
+        BK3635 = 0,
+        CX53710,
+        CX53720,
+        BK2635,
+    }
+    /// <summary>
+    /// Holds the resources and settings read once by LoadResourceFile; every member is static, so
+    /// all forms share one copy and any key missing from the config keeps its field initializer.
+    /// </summary>
+    public class LiteResourcesManager
+    {
+        public static byte[] UpgradeBinFileArrary = null;
+        public static string UpgradeBinFileName = "";
+        public static UInt16 CustomVid = 0;
+        public static UInt16 CustomPid = 0;
+        public static int Language = 0;
+        public static DEVICE_TYPE FileType = DEVICE_TYPE.NULL;
+
+        public static Image BackgroundImage = null;
+        public static Icon icon = null;
+
+        public static int selected_ic = 0;
+
+        public static Point CloseButtonLoction = new Point(0,0);
+        public static Point MiniButtonLoction = new Point(0,0);
+        public static Point UpgradeButtonLoction;
+        public static Point ProgressLoction;
+        public static Point  CaptionLoction = new Point( 0,0 );
+        public static Point CurrentFWversionLocation = new Point(0, 0);
+        public static Point NewFWversionLocation;
+        public static Point ToolVersionLocation;
+
+        public static string CaptionText = "";
+        public static string CurrentFWversionText = "";
+        public static string NewFWversionText = "";
+        public static string ToolVersionText = "";
+
+        public static int TextColorValue = 0;
+        public static int ProgressColorValue = 0;
+        public static int ButtonBackColorValue = 0;
+        public static int ButtonFailBackColorValue = 0;
+
+        public static int appMode = (int)APPUSBClass.BK3635;
+
+        public LiteResourcesManager()
+        {
+
+        }
+
+        /// <summary>
+        /// Matches the key anywhere in the line, not only at its start, and returns the rest of the
+        /// line with no trimming, so "CaptionText= Hi" yields " Hi". On no match the ref value is
+        /// left unchanged.
+        /// </summary>
+        private static bool FindValue(string source, string key, ref string value)
+        {
+            int start_pos = source.IndexOf(key);
+            if (start_pos >= 0)
+            {
+                value = source.Substring(start_pos + key.Length);
+                return true;
+            }
+            return false;
+        }
+        /// <summary>
+        /// Expects exactly two comma-separated parts; on any other shape the point is not touched
+        /// and false is returned, which every caller ignores.
+        /// </summary>
+        private static bool GetPoint(string source , ref Point point)
+        {
+            string[] temp_result = source.Split(',');
+            if ((temp_result.Length == 2) && (StringHelper.IsIHexString(temp_result[0].Trim())) && (StringHelper.IsIHexString(temp_result[1].Trim())))
+            {
+                // The parts are checked with the hex test but converted as decimal, so "1A,20"
+                // passes the check and then throws a FormatException here.
+                point.X = Convert.ToInt32(temp_result[0].Trim());
+                point.Y = Convert.ToInt32(temp_result[1].Trim());
+
+                return true;
+            }
+            return false;
+        }
+
+        public static void LoadResourceFile()
+        {
+            string value = "";
+            string temp_string = "";
+            // Each resource is optional: a null or empty stream leaves the matching static at its
+            // default.
+            Stream Stream = FileHelper.GetResourceStream("MakeUpgradeTool.Files.BrasalorUpgradeBinFile.bin");
+
+            if ((Stream != null) && (Stream.Length > 0))
+            {
+              
+                UpgradeBinFileArrary = new byte[Stream.Length];
+                // A single Read call is trusted to fill the whole array, and the stream length
+                // must fit in an int.
+                Stream.Read(UpgradeBinFileArrary, 0, (int)Stream.Length);
+            }
+            Stream = FileHelper.GetResourceStream("MakeUpgradeTool.Files.UpgradeToolBackImage.png");
+            if ((Stream != null) && (Stream.Length > 0))
+            {
+                byte[] bytes = new byte[Stream.Length];
+                Stream.Read(bytes, 0, (int)Stream.Length);
+                BackgroundImage = ImageHelper.GetImageFromBytes(bytes);
+            }
+            Stream = FileHelper.GetResourceStream("MakeUpgradeTool.Files.exeIcon.ico");
+            if ((Stream != null) && (Stream.Length > 0))
+            {
+                byte[] bytes = new byte[Stream.Length];
+                // These bytes are never used; the Bitmap below is built from the stream, which has
+                // already been read to its end.
+                Stream.Read(bytes, 0, (int)Stream.Length);
+                System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(Stream);
+                // GetHicon creates an unmanaged icon handle that Icon.FromHandle does not take
+                // ownership of, so the handle stays alive for the rest of the process.
+                IntPtr intptr = bmp.GetHicon();
+                icon = System.Drawing.Icon.FromHandle(intptr);
+            }
+            Stream = FileHelper.GetResourceStream("MakeUpgradeTool.Files.LiteConfig.txt");
+
+            if (Stream != null)
+            {
+                StreamReader sr = new StreamReader(Stream);
+                while (true)
+                {
+                    temp_string = sr.ReadLine();
+
+                    if (temp_string == null)
+                        break;
+
+                    // The branches are tried in order and the first key found anywhere in the line
+                    // wins, so a key that is contained inside a longer key must be tested after
+                    // that longer key.
+                    if (FindValue(temp_string, "UpdateFileName=", ref UpgradeBinFileName))
+                    {
+                    }
+                    else if (FindValue(temp_string, "DeviceVidPid=", ref value))
+                    {
+                        // The value must be at least eight characters: four hex digits of VID and
+                        // then four of PID, so "046D C52B" without the space gives VID 0x046D and
+                        // PID 0xC52B. Anything past eight is ignored.
+                        if (value.Length >= 8)
+                        {
+                            string vid = value.Substring(0, 4);
+                            string pid = value.Substring(4, 4);
+                            // Both IDs are reset before the check, so a malformed pair clears any
+                            // earlier valid one instead of keeping it.
+                            CustomVid = 0;
+                            CustomPid = 0;
+                            if ((StringHelper.IsIHexString(vid)) && (StringHelper.IsIHexString(pid)))
+                            {
+                                CustomVid = Convert.ToUInt16(vid, 16);
+                                CustomPid = Convert.ToUInt16(pid, 16);
+                            }
+                        }
+                    }
+                    else if (FindValue(temp_string, "FileType=", ref value))
+                    {
+                        if (StringHelper.IsIHexString(value))
+                        {
+                            // Parsed as hex, so "D1" gives 209 (Keyboard). Any other number is
+                            // still cast, giving a value that is not a named member.
+                            FileType = (DEVICE_TYPE)Convert.ToInt32(value, 16);
+                        }
+                    }
+                    else if (FindValue(temp_string, "SelectedIC=", ref value))
+                    {
+                        if (StringHelper.IsIHexString(value))
+                        {
+                            selected_ic = Convert.ToInt32(value, 16);
+                        }
+                    }
+                    else if (FindValue(temp_string, "CloseButtonLocation=", ref value))
+                    {
+                        GetPoint(value, ref CloseButtonLoction);
+                    }
+                    else if (FindValue(temp_string, "MiniButtonLocation=", ref value))
+                    {
+                        GetPoint(value, ref MiniButtonLoction);
+                    }
+                    else if (FindValue(temp_string, "UpgradeButtonLocation=", ref value))
+                    {
+                        GetPoint(value, ref UpgradeButtonLoction);
+                    }
+                    else if (FindValue(temp_string, "ProgressLocation=", ref value))
+                    {
+                        GetPoint(value, ref ProgressLoction);
+                    }
+                    else if (FindValue(temp_string, "CaptionLocation=", ref value))
+                    {
+                        GetPoint(value, ref CaptionLoction);
+                    }
+                    else if (FindValue(temp_string, "CaptionText=", ref CaptionText))
+                    {
+                    }
+                    else if (FindValue(temp_string, "CurrentFWversionLocation=", ref value))
+                    {
+                        GetPoint(value, ref CurrentFWversionLocation);
+                    }
+                    else if (FindValue(temp_string, "CurrentFWversionText=", ref CurrentFWversionText))
+                    {
+                    }
+                    else if (FindValue(temp_string, "NewFWversionLocation=", ref value))
+                    {
+                        GetPoint(value, ref NewFWversionLocation);
+                    }
+                    else if (FindValue(temp_string, "NewFWversionText=", ref NewFWversionText))
+                    {
+                    }
+                    else if (FindValue(temp_string, "ToolVersionLocation=", ref value))
+                    {
+                        GetPoint(value, ref ToolVersionLocation);
+                    }
+                    else if (FindValue(temp_string, "ToolVersionText=", ref ToolVersionText))
+                    {
+                    }
+                    else if (FindValue(temp_string, "TextColorValue=", ref value))
+                    {
+                        if (StringHelper.IsIHexString(value))
+                        {
+                            // Colour values are parsed as hex into an int, so "FF0000" gives
+                            // 16711680.
+                            TextColorValue = Convert.ToInt32(value, 16);
+                        }
+                    }
+                    else if (FindValue(temp_string, "ProgressColorValue=", ref value))
+                    {
+                        if (StringHelper.IsIHexString(value))
+                        {
+                            ProgressColorValue = Convert.ToInt32(value, 16);
+                        }
+                    }
+                    else if (FindValue(temp_string, "ButtonFailBackColorValue=", ref value))
+                    {
+                        if (StringHelper.IsIHexString(value))
+                        {
+                            ButtonFailBackColorValue = Convert.ToInt32(value, 16);
+                        }
+                    }
+                    else if (FindValue(temp_string, "ButtonBackColorValue=", ref value))
+                    {
+                        if (StringHelper.IsIHexString(value))
+                        {
+                            ButtonBackColorValue = Convert.ToInt32(value, 16);
+                        }
+                    }
+                }
+            }
+        }
+    }
+}
