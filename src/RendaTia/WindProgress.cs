@@ -104,11 +104,15 @@ namespace RendaTia
         }
 
         /// <summary>
-        /// Counts whole cells that fit; with width 237 and the default 8+8 this is 14. It ignores
-        /// StepImage, unlike OnPaint.
+        /// Counts whole cells that fit; with width 237 and the default 8+8 this is 14. As in
+        /// OnPaint, a StepImage's width replaces GridWidth.
         /// </summary>
         public int GetMaxGrid()
         {
+            if (this.StepImage != null)
+            {
+                return this.Width / (this.StepImage.Width + this.IntervalWidth);
+            }
             // A zero GridWidth plus IntervalWidth makes this divide by zero.
             return this.Width / (this.GridWidth + this.IntervalWidth);
 
@@ -116,16 +120,16 @@ namespace RendaTia
 
 
         /// <summary>
-        /// Advances the value to the start of the next filled cell, rounding so the bar grows by
+        /// Advances the value to the start of the next filled cell, rounding up so the bar grows by
         /// exactly one segment. With max 100 and 14 cells, a value of 50 is cell 7 and becomes
-        /// 100*8/14 = 57.
+        /// 100*8/14 = 57.1, rounded up to 58.
         /// </summary>
         public void AddOneStep()
         {
             int maxGrid = this.GetMaxGrid();
             // Throws when MaxValue or the cell count is zero.
             int ValueGrid = this.Value * maxGrid / this.MaxValue;
-            int NextGridValue = this.MaxValue * (ValueGrid + 1) / maxGrid;
+            int NextGridValue = (this.MaxValue * (ValueGrid + 1) + maxGrid - 1) / maxGrid;
             // Stops the last step from passing MaxValue, for a value already in the final cell.
             if (NextGridValue > this.MaxValue)
             {
@@ -148,7 +152,10 @@ namespace RendaTia
                     // shows.
                     this.BackColor = Color.Transparent;
                 }
-                g.DrawRectangle(new Pen(this.StepColor), 0, 0, this.Width - 1, this.Height - 1);
+                using (Pen pen = new Pen(this.StepColor))
+                {
+                    g.DrawRectangle(pen, 0, 0, this.Width - 1, this.Height - 1);
+                }
             }
             else
             {
@@ -174,7 +181,10 @@ namespace RendaTia
             {
                 if (this.StepImage == null)//如果没有设置图片，使用进度颜色填充
                 {
-                    g.FillRectangle(new SolidBrush(this.StepColor), new Rectangle(x, this.MarginTop, this.GridWidth, height));
+                    using (SolidBrush brush = new SolidBrush(this.StepColor))
+                    {
+                        g.FillRectangle(brush, new Rectangle(x, this.MarginTop, this.GridWidth, height));
+                    }
                     x = x + this.IntervalWidth + this.GridWidth;
                 }
                 else

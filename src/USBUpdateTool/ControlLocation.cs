@@ -40,6 +40,7 @@ namespace USBUpdateTool
         {
             // SetBackImage must have been called before any control raises these events, because
             // DrawImage and new Bitmap are given backImage.
+            toolForm.customBackImage.Dispose();
             toolForm.customBackImage = DrawImage(backImage, imageOffset, (Control)sender);   //绘制背景图像
             toolForm.UpdateImage();
         }
@@ -51,6 +52,7 @@ namespace USBUpdateTool
 
         private void Control_MouseMove(object sender, MouseEventArgs e)
         {
+            toolForm.customBackImage.Dispose();
             toolForm.customBackImage = DrawImage(backImage, imageOffset, (Control)sender);   //绘制背景图像
             toolForm.UpdateImage();
         }
@@ -64,6 +66,7 @@ namespace USBUpdateTool
         {
             // Restores a fresh copy of the unmarked background, so the guide lines disappear when
             // the pointer leaves the control.
+            toolForm.customBackImage.Dispose();
             toolForm.customBackImage = new Bitmap(backImage);   //重载背景图像
             toolForm.UpdateImage();
         }
@@ -101,8 +104,11 @@ namespace USBUpdateTool
             Point controlP = new Point(controlX + 2, controlY - 16);
             string str = "(" + controlX.ToString() + "," + controlY.ToString() + ")";
 
-            g.DrawString(str, font, new SolidBrush(Color.Blue), controlP);
+            g.DrawString(str, font, Brushes.Blue, controlP);
 
+            cap.Dispose();
+            pen.Dispose();
+            g.Dispose();
             return dstImage;
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using System.IO;
 using System.Resources;
@@ -80,12 +81,12 @@ namespace USBUpdateTool
         private static bool GetPoint(string source , ref Point point)
         {
             string[] temp_result = source.Split(',');
-            if ((temp_result.Length == 2) && (StringHelper.IsIHexString(temp_result[0].Trim())) && (StringHelper.IsIHexString(temp_result[1].Trim())))
+            int x, y;
+            // Both parts are decimal digits only, so "1A,20" leaves the point as it was.
+            if ((temp_result.Length == 2) && (int.TryParse(temp_result[0].Trim(), NumberStyles.None, null, out x)) && (int.TryParse(temp_result[1].Trim(), NumberStyles.None, null, out y)))
             {
-                // The parts are checked with the hex test but converted as decimal, so "1A,20"
-                // passes the check and then throws a FormatException here.
-                point.X = Convert.ToInt32(temp_result[0].Trim());
-                point.Y = Convert.ToInt32(temp_result[1].Trim());
+                point.X = x;
+                point.Y = y;
 
                 return true;
             }
@@ -107,6 +108,7 @@ namespace USBUpdateTool
                 // A single Read call is trusted to fill the whole array, and the stream length
                 // must fit in an int.
                 Stream.Read(UpgradeBinFileArrary, 0, (int)Stream.Length);
+                Stream.Dispose();
             }
             Stream = FileHelper.GetResourceStream("MakeUpgradeTool.Files.UpgradeToolBackImage.png");
             if ((Stream != null) && (Stream.Length > 0))
@@ -114,15 +116,15 @@ namespace USBUpdateTool
                 byte[] bytes = new byte[Stream.Length];
                 Stream.Read(bytes, 0, (int)Stream.Length);
                 BackgroundImage = ImageHelper.GetImageFromBytes(bytes);
+                Stream.Dispose();
             }
             Stream = FileHelper.GetResourceStream("MakeUpgradeTool.Files.exeIcon.ico");
             if ((Stream != null) && (Stream.Length > 0))
             {
                 byte[] bytes = new byte[Stream.Length];
-                // These bytes are never used; the Bitmap below is built from the stream, which has
-                // already been read to its end.
                 Stream.Read(bytes, 0, (int)Stream.Length);
-                System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(Stream);
+                Stream.Dispose();
+                System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(new MemoryStream(bytes));
                 // GetHicon creates an unmanaged icon handle that Icon.FromHandle does not take
                 // ownership of, so the handle stays alive for the rest of the process.
                 IntPtr intptr = bmp.GetHicon();
@@ -257,6 +259,7 @@ namespace USBUpdateTool
                         }
                     }
                 }
+                sr.Dispose();
             }
         }
     }

@@ -102,7 +102,10 @@ namespace USBUpdateTool.Tests
             Assert.Equal(100, progress.Value);
             progress.Value = 50;
             progress.AddOneStep();
-            Assert.Equal(57, progress.Value);
+            Assert.Equal(58, progress.Value);
+            // Each step reaches the next cell, so repeated steps keep advancing.
+            progress.AddOneStep();
+            Assert.Equal(65, progress.Value);
         }
     }
 }
