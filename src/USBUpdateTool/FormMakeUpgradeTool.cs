@@ -24,15 +24,15 @@ namespace USBUpdateTool
             this.config.ProgressColorValue = LiteResourcesManager.ProgressColorValue;
             this.config.ButtonBackColorValue = LiteResourcesManager.ButtonBackColorValue;
 
-            this.config.wTextBox_caption = this.NewTextBox(LiteResourcesManager.CaptionLoction, LiteResourcesManager.CaptionText);
+            this.config.wTextBox_caption = this.NewTextBox(LiteResourcesManager.CaptionLocation, LiteResourcesManager.CaptionText);
             this.config.wTextBox_curFwVersion = this.NewTextBox(LiteResourcesManager.CurrentFWversionLocation, LiteResourcesManager.CurrentFWversionText);
             this.config.wTextBox_newFwVersion = this.NewTextBox(LiteResourcesManager.NewFWversionLocation, LiteResourcesManager.NewFWversionText);
             this.config.wTextBox_ToolVersion = this.NewTextBox(LiteResourcesManager.ToolVersionLocation, LiteResourcesManager.ToolVersionText);
-            this.config.wibutton_StartUpgrade = this.NewButton(LiteResourcesManager.UpgradeButtonLoction);
-            this.config.wiButton_custom_mini = this.NewButton(LiteResourcesManager.MiniButtonLoction);
-            this.config.wiButton_custom_close = this.NewButton(LiteResourcesManager.CloseButtonLoction);
+            this.config.wibutton_StartUpgrade = this.NewButton(LiteResourcesManager.UpgradeButtonLocation);
+            this.config.wiButton_custom_mini = this.NewButton(LiteResourcesManager.MiniButtonLocation);
+            this.config.wiButton_custom_close = this.NewButton(LiteResourcesManager.CloseButtonLocation);
             this.config.progress = new WindProgress();
-            this.config.progress.Location = this.OffsetPoint(LiteResourcesManager.ProgressLoction);
+            this.config.progress.Location = this.OffsetPoint(LiteResourcesManager.ProgressLocation);
             this.config.progress.StepColor = Color.FromArgb(this.config.ProgressColorValue);
 
             this.DoubleBuffered = true;

@@ -33,11 +33,11 @@ namespace USBUpdateTool
 
         public static int selected_ic = 0;
 
-        public static Point CloseButtonLoction = new Point(0,0);
-        public static Point MiniButtonLoction = new Point(0,0);
-        public static Point UpgradeButtonLoction;
-        public static Point ProgressLoction;
-        public static Point  CaptionLoction = new Point( 0,0 );
+        public static Point CloseButtonLocation = new Point(0,0);
+        public static Point MiniButtonLocation = new Point(0,0);
+        public static Point UpgradeButtonLocation;
+        public static Point ProgressLocation;
+        public static Point  CaptionLocation = new Point( 0,0 );
         public static Point CurrentFWversionLocation = new Point(0, 0);
         public static Point NewFWversionLocation;
         public static Point ToolVersionLocation;
@@ -186,23 +186,23 @@ namespace USBUpdateTool
                     }
                     else if (FindValue(temp_string, "CloseButtonLocation=", ref value))
                     {
-                        GetPoint(value, ref CloseButtonLoction);
+                        GetPoint(value, ref CloseButtonLocation);
                     }
                     else if (FindValue(temp_string, "MiniButtonLocation=", ref value))
                     {
-                        GetPoint(value, ref MiniButtonLoction);
+                        GetPoint(value, ref MiniButtonLocation);
                     }
                     else if (FindValue(temp_string, "UpgradeButtonLocation=", ref value))
                     {
-                        GetPoint(value, ref UpgradeButtonLoction);
+                        GetPoint(value, ref UpgradeButtonLocation);
                     }
                     else if (FindValue(temp_string, "ProgressLocation=", ref value))
                     {
-                        GetPoint(value, ref ProgressLoction);
+                        GetPoint(value, ref ProgressLocation);
                     }
                     else if (FindValue(temp_string, "CaptionLocation=", ref value))
                     {
-                        GetPoint(value, ref CaptionLoction);
+                        GetPoint(value, ref CaptionLocation);
                     }
                     else if (FindValue(temp_string, "CaptionText=", ref CaptionText))
                     {

@@ -14,7 +14,7 @@ namespace USBUpdateTool.Tests
         public void LoadResourceFileReadsShippedFiles()
         {
             LiteResourcesManager.LoadResourceFile();
-            Assert.Equal(new Point(20, 180), LiteResourcesManager.ProgressLoction);
+            Assert.Equal(new Point(20, 180), LiteResourcesManager.ProgressLocation);
             Assert.Equal("USB Upgrade Tool", LiteResourcesManager.CaptionText);
             Assert.Equal(Color.FromArgb(0, 128, 0).ToArgb(), LiteResourcesManager.ProgressColorValue);
             Assert.Equal(DEVICE_TYPE.Keyboard, LiteResourcesManager.FileType);
@@ -31,8 +31,8 @@ namespace USBUpdateTool.Tests
             using (FormMakeUpgradeTool form = new FormMakeUpgradeTool())
             {
                 WindTextBox caption = form.Controls.OfType<WindTextBox>().First(c => c.Text == LiteResourcesManager.CaptionText);
-                Assert.Equal(LiteResourcesManager.CaptionLoction, caption.Location);
-                Assert.Equal(LiteResourcesManager.ProgressLoction, form.Controls.OfType<WindProgress>().Single().Location);
+                Assert.Equal(LiteResourcesManager.CaptionLocation, caption.Location);
+                Assert.Equal(LiteResourcesManager.ProgressLocation, form.Controls.OfType<WindProgress>().Single().Location);
 
                 Raise(caption, "OnMouseEnter", EventArgs.Empty);
                 Assert.True(GuidePixels(form, caption.Left) > 20);
