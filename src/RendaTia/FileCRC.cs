@@ -33,7 +33,7 @@ namespace RendaTia
             }
         }
 
-        private uint GalcCRC32(uint crc, byte[] value, uint size)
+        private uint CalcCRC32(uint crc, byte[] value, uint size)
         {
             for (int k = 0; k < size; k++)
             {
@@ -59,7 +59,7 @@ namespace RendaTia
                 {
                     data[index] = fileByteStream[subIndex * 256 + index];
                 }
-                crc = GalcCRC32(crc, data, (uint)data.Length);
+                crc = CalcCRC32(crc, data, (uint)data.Length);
             }
             uint lastSize = (uint)(fileByteStream.Length % 256);
             if (lastSize > 0)
@@ -70,7 +70,7 @@ namespace RendaTia
                 {
                     data[index] = fileByteStream[total * 256 + index];
                 }
-                crc = GalcCRC32(crc, data, lastSize);
+                crc = CalcCRC32(crc, data, lastSize);
             }
             return crc;
         }

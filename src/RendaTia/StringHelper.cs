@@ -5,7 +5,7 @@ namespace RendaTia
         /// <summary>
         /// True only for a non-empty string made wholly of the hex digits 0-9, A-F and a-f.
         /// </summary>
-        public static bool IsIHexString(string value)
+        public static bool IsHexString(string value)
         {
             if (string.IsNullOrEmpty(value))
             {

@@ -21,7 +21,7 @@ namespace USBUpdateTool
     /// </summary>
     public class LiteResourcesManager
     {
-        public static byte[] UpgradeBinFileArrary = null;
+        public static byte[] UpgradeBinFileArray = null;
         public static string UpgradeBinFileName = "";
         public static UInt16 CustomVid = 0;
         public static UInt16 CustomPid = 0;
@@ -104,10 +104,10 @@ namespace USBUpdateTool
             if ((Stream != null) && (Stream.Length > 0))
             {
               
-                UpgradeBinFileArrary = new byte[Stream.Length];
+                UpgradeBinFileArray = new byte[Stream.Length];
                 // A single Read call is trusted to fill the whole array, and the stream length
                 // must fit in an int.
-                Stream.Read(UpgradeBinFileArrary, 0, (int)Stream.Length);
+                Stream.Read(UpgradeBinFileArray, 0, (int)Stream.Length);
                 Stream.Dispose();
             }
             Stream = FileHelper.GetResourceStream("MakeUpgradeTool.Files.UpgradeToolBackImage.png");
@@ -161,7 +161,7 @@ namespace USBUpdateTool
                             // earlier valid one instead of keeping it.
                             CustomVid = 0;
                             CustomPid = 0;
-                            if ((StringHelper.IsIHexString(vid)) && (StringHelper.IsIHexString(pid)))
+                            if ((StringHelper.IsHexString(vid)) && (StringHelper.IsHexString(pid)))
                             {
                                 CustomVid = Convert.ToUInt16(vid, 16);
                                 CustomPid = Convert.ToUInt16(pid, 16);
@@ -170,7 +170,7 @@ namespace USBUpdateTool
                     }
                     else if (FindValue(temp_string, "FileType=", ref value))
                     {
-                        if (StringHelper.IsIHexString(value))
+                        if (StringHelper.IsHexString(value))
                         {
                             // Parsed as hex, so "D1" gives 209 (Keyboard). Any other number is
                             // still cast, giving a value that is not a named member.
@@ -179,7 +179,7 @@ namespace USBUpdateTool
                     }
                     else if (FindValue(temp_string, "SelectedIC=", ref value))
                     {
-                        if (StringHelper.IsIHexString(value))
+                        if (StringHelper.IsHexString(value))
                         {
                             selected_ic = Convert.ToInt32(value, 16);
                         }
@@ -230,7 +230,7 @@ namespace USBUpdateTool
                     }
                     else if (FindValue(temp_string, "TextColorValue=", ref value))
                     {
-                        if (StringHelper.IsIHexString(value))
+                        if (StringHelper.IsHexString(value))
                         {
                             // Colour values are parsed as hex into an int, so "FF0000" gives
                             // 16711680.
@@ -239,21 +239,21 @@ namespace USBUpdateTool
                     }
                     else if (FindValue(temp_string, "ProgressColorValue=", ref value))
                     {
-                        if (StringHelper.IsIHexString(value))
+                        if (StringHelper.IsHexString(value))
                         {
                             ProgressColorValue = Convert.ToInt32(value, 16);
                         }
                     }
                     else if (FindValue(temp_string, "ButtonFailBackColorValue=", ref value))
                     {
-                        if (StringHelper.IsIHexString(value))
+                        if (StringHelper.IsHexString(value))
                         {
                             ButtonFailBackColorValue = Convert.ToInt32(value, 16);
                         }
                     }
                     else if (FindValue(temp_string, "ButtonBackColorValue=", ref value))
                     {
-                        if (StringHelper.IsIHexString(value))
+                        if (StringHelper.IsHexString(value))
                         {
                             ButtonBackColorValue = Convert.ToInt32(value, 16);
                         }
