@@ -80,10 +80,10 @@ namespace USBUpdateTool
         /// </summary>
         private static bool GetPoint(string source , ref Point point)
         {
-            string[] temp_result = source.Split(',');
+            string[] parts = source.Split(',');
             int x, y;
             // Both parts are decimal digits only, so "1A,20" leaves the point as it was.
-            if ((temp_result.Length == 2) && (int.TryParse(temp_result[0].Trim(), NumberStyles.None, null, out x)) && (int.TryParse(temp_result[1].Trim(), NumberStyles.None, null, out y)))
+            if ((parts.Length == 2) && (int.TryParse(parts[0].Trim(), NumberStyles.None, null, out x)) && (int.TryParse(parts[1].Trim(), NumberStyles.None, null, out y)))
             {
                 point.X = x;
                 point.Y = y;
@@ -96,59 +96,59 @@ namespace USBUpdateTool
         public static void LoadResourceFile()
         {
             string value = "";
-            string temp_string = "";
+            string line = "";
             // Each resource is optional: a null or empty stream leaves the matching static at its
             // default.
-            Stream Stream = FileHelper.GetResourceStream("MakeUpgradeTool.Files.BrasalorUpgradeBinFile.bin");
+            Stream stream = FileHelper.GetResourceStream("MakeUpgradeTool.Files.BrasalorUpgradeBinFile.bin");
 
-            if ((Stream != null) && (Stream.Length > 0))
+            if ((stream != null) && (stream.Length > 0))
             {
               
-                UpgradeBinFileArray = new byte[Stream.Length];
+                UpgradeBinFileArray = new byte[stream.Length];
                 // A single Read call is trusted to fill the whole array, and the stream length
                 // must fit in an int.
-                Stream.Read(UpgradeBinFileArray, 0, (int)Stream.Length);
-                Stream.Dispose();
+                stream.Read(UpgradeBinFileArray, 0, (int)stream.Length);
+                stream.Dispose();
             }
-            Stream = FileHelper.GetResourceStream("MakeUpgradeTool.Files.UpgradeToolBackImage.png");
-            if ((Stream != null) && (Stream.Length > 0))
+            stream = FileHelper.GetResourceStream("MakeUpgradeTool.Files.UpgradeToolBackImage.png");
+            if ((stream != null) && (stream.Length > 0))
             {
-                byte[] bytes = new byte[Stream.Length];
-                Stream.Read(bytes, 0, (int)Stream.Length);
+                byte[] bytes = new byte[stream.Length];
+                stream.Read(bytes, 0, (int)stream.Length);
                 BackgroundImage = ImageHelper.GetImageFromBytes(bytes);
-                Stream.Dispose();
+                stream.Dispose();
             }
-            Stream = FileHelper.GetResourceStream("MakeUpgradeTool.Files.exeIcon.ico");
-            if ((Stream != null) && (Stream.Length > 0))
+            stream = FileHelper.GetResourceStream("MakeUpgradeTool.Files.exeIcon.ico");
+            if ((stream != null) && (stream.Length > 0))
             {
-                byte[] bytes = new byte[Stream.Length];
-                Stream.Read(bytes, 0, (int)Stream.Length);
-                Stream.Dispose();
+                byte[] bytes = new byte[stream.Length];
+                stream.Read(bytes, 0, (int)stream.Length);
+                stream.Dispose();
                 System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(new MemoryStream(bytes));
                 // GetHicon creates an unmanaged icon handle that Icon.FromHandle does not take
                 // ownership of, so the handle stays alive for the rest of the process.
                 IntPtr intptr = bmp.GetHicon();
                 icon = System.Drawing.Icon.FromHandle(intptr);
             }
-            Stream = FileHelper.GetResourceStream("MakeUpgradeTool.Files.LiteConfig.txt");
+            stream = FileHelper.GetResourceStream("MakeUpgradeTool.Files.LiteConfig.txt");
 
-            if (Stream != null)
+            if (stream != null)
             {
-                StreamReader sr = new StreamReader(Stream);
+                StreamReader sr = new StreamReader(stream);
                 while (true)
                 {
-                    temp_string = sr.ReadLine();
+                    line = sr.ReadLine();
 
-                    if (temp_string == null)
+                    if (line == null)
                         break;
 
                     // The branches are tried in order and the first key found anywhere in the line
                     // wins, so a key that is contained inside a longer key must be tested after
                     // that longer key.
-                    if (FindValue(temp_string, "UpdateFileName=", ref UpgradeBinFileName))
+                    if (FindValue(line, "UpdateFileName=", ref UpgradeBinFileName))
                     {
                     }
-                    else if (FindValue(temp_string, "DeviceVidPid=", ref value))
+                    else if (FindValue(line, "DeviceVidPid=", ref value))
                     {
                         // The value must be at least eight characters: four hex digits of VID and
                         // then four of PID, so "046D C52B" without the space gives VID 0x046D and
@@ -168,7 +168,7 @@ namespace USBUpdateTool
                             }
                         }
                     }
-                    else if (FindValue(temp_string, "FileType=", ref value))
+                    else if (FindValue(line, "FileType=", ref value))
                     {
                         if (StringHelper.IsHexString(value))
                         {
@@ -177,58 +177,58 @@ namespace USBUpdateTool
                             FileType = (DEVICE_TYPE)Convert.ToInt32(value, 16);
                         }
                     }
-                    else if (FindValue(temp_string, "SelectedIC=", ref value))
+                    else if (FindValue(line, "SelectedIC=", ref value))
                     {
                         if (StringHelper.IsHexString(value))
                         {
                             selected_ic = Convert.ToInt32(value, 16);
                         }
                     }
-                    else if (FindValue(temp_string, "CloseButtonLocation=", ref value))
+                    else if (FindValue(line, "CloseButtonLocation=", ref value))
                     {
                         GetPoint(value, ref CloseButtonLocation);
                     }
-                    else if (FindValue(temp_string, "MiniButtonLocation=", ref value))
+                    else if (FindValue(line, "MiniButtonLocation=", ref value))
                     {
                         GetPoint(value, ref MiniButtonLocation);
                     }
-                    else if (FindValue(temp_string, "UpgradeButtonLocation=", ref value))
+                    else if (FindValue(line, "UpgradeButtonLocation=", ref value))
                     {
                         GetPoint(value, ref UpgradeButtonLocation);
                     }
-                    else if (FindValue(temp_string, "ProgressLocation=", ref value))
+                    else if (FindValue(line, "ProgressLocation=", ref value))
                     {
                         GetPoint(value, ref ProgressLocation);
                     }
-                    else if (FindValue(temp_string, "CaptionLocation=", ref value))
+                    else if (FindValue(line, "CaptionLocation=", ref value))
                     {
                         GetPoint(value, ref CaptionLocation);
                     }
-                    else if (FindValue(temp_string, "CaptionText=", ref CaptionText))
+                    else if (FindValue(line, "CaptionText=", ref CaptionText))
                     {
                     }
-                    else if (FindValue(temp_string, "CurrentFWversionLocation=", ref value))
+                    else if (FindValue(line, "CurrentFWversionLocation=", ref value))
                     {
                         GetPoint(value, ref CurrentFWversionLocation);
                     }
-                    else if (FindValue(temp_string, "CurrentFWversionText=", ref CurrentFWversionText))
+                    else if (FindValue(line, "CurrentFWversionText=", ref CurrentFWversionText))
                     {
                     }
-                    else if (FindValue(temp_string, "NewFWversionLocation=", ref value))
+                    else if (FindValue(line, "NewFWversionLocation=", ref value))
                     {
                         GetPoint(value, ref NewFWversionLocation);
                     }
-                    else if (FindValue(temp_string, "NewFWversionText=", ref NewFWversionText))
+                    else if (FindValue(line, "NewFWversionText=", ref NewFWversionText))
                     {
                     }
-                    else if (FindValue(temp_string, "ToolVersionLocation=", ref value))
+                    else if (FindValue(line, "ToolVersionLocation=", ref value))
                     {
                         GetPoint(value, ref ToolVersionLocation);
                     }
-                    else if (FindValue(temp_string, "ToolVersionText=", ref ToolVersionText))
+                    else if (FindValue(line, "ToolVersionText=", ref ToolVersionText))
                     {
                     }
-                    else if (FindValue(temp_string, "TextColorValue=", ref value))
+                    else if (FindValue(line, "TextColorValue=", ref value))
                     {
                         if (StringHelper.IsHexString(value))
                         {
@@ -237,21 +237,21 @@ namespace USBUpdateTool
                             TextColorValue = Convert.ToInt32(value, 16);
                         }
                     }
-                    else if (FindValue(temp_string, "ProgressColorValue=", ref value))
+                    else if (FindValue(line, "ProgressColorValue=", ref value))
                     {
                         if (StringHelper.IsHexString(value))
                         {
                             ProgressColorValue = Convert.ToInt32(value, 16);
                         }
                     }
-                    else if (FindValue(temp_string, "ButtonFailBackColorValue=", ref value))
+                    else if (FindValue(line, "ButtonFailBackColorValue=", ref value))
                     {
                         if (StringHelper.IsHexString(value))
                         {
                             ButtonFailBackColorValue = Convert.ToInt32(value, 16);
                         }
                     }
-                    else if (FindValue(temp_string, "ButtonBackColorValue=", ref value))
+                    else if (FindValue(line, "ButtonBackColorValue=", ref value))
                     {
                         if (StringHelper.IsHexString(value))
                         {
