@@ -4,9 +4,9 @@ namespace RendaTia {
     /// </summary>
     public enum DEVICE_TYPE {
         NULL = 0,
-        Keyboard = 209, // 0xD1
-        Mouse = 210, // 0xD2
-        Dongle = 211, // 0xD3
-        Common = 212, // 0xD4
+        Keyboard = 0xD1,
+        Mouse = 0xD2,
+        Dongle = 0xD3,
+        Common = 0xD4,
     }
 }

@@ -28,8 +28,7 @@ namespace RendaTia
         public List<string[]> Normal_EndPointStringList = new List<string[]>();
 
         /// <summary>
-        /// Maps a one-byte type code to a device kind; any unlisted byte gives NULL. The 210 case
-        /// equals 0xd2, keeping the codes consecutive.
+        /// Maps a one-byte type code to a device kind; any unlisted byte gives NULL.
         /// </summary>
         public static DEVICE_TYPE GetFileType(byte value)
         {
@@ -39,7 +38,7 @@ namespace RendaTia
                 case 0xd1:
                     type = DEVICE_TYPE.Keyboard;
                     break;
-                case 210:
+                case 0xd2:
                     type = DEVICE_TYPE.Mouse;
                     break;
                 case 0xd3:
