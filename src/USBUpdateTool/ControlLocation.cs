@@ -17,7 +17,7 @@ namespace USBUpdateTool
         /// <summary>
         /// Charset 134 selects the GB2312 character set for this font.
         /// </summary>
-        private Font font = new Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+        private Font font = new Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
 
         // --------------------- 构造函数 -------------------- //
         public ControlLocation(FormMakeUpgradeTool _form, Point _imageOffset)
