@@ -104,8 +104,8 @@ namespace RendaTia
         }
 
         /// <summary>
-        /// Counts whole cells that fit; with width 237 and the default 8+8 this is 14. As in
-        /// OnPaint, a StepImage's width replaces GridWidth.
+        /// Counts whole cells that fit; with width 237 and the default 8+8 this is 14. When a
+        /// StepImage is set, its width replaces GridWidth.
         /// </summary>
         public int GetMaxGrid()
         {
@@ -162,12 +162,7 @@ namespace RendaTia
                 g.DrawImage(this.BackgroundImage, new PointF(0, 0));
             }
             // STEP
-            int maxGrid = this.Width / (GridWidth + IntervalWidth);
-            if (this.StepImage != null)
-            {
-                // When an image is set its width replaces GridWidth in the cell count and spacing.
-                maxGrid = this.Width / (this.StepImage.Width + IntervalWidth);
-            }
+            int maxGrid = this.GetMaxGrid();
 
 
             // Integer division rounds down, so a cell is drawn only once it is completely reached.
